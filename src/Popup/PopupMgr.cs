@@ -204,8 +204,6 @@ namespace Prj.Popup
 
 					DEFINE.POPUP popupIdx = m_RevPopupList [0];
 					ShowPopup(popupIdx, true);
-					// Only the front entry is shown; every other waiting popup is dropped here.
-					m_RevPopupList.Clear();
 				}
 			} 
 		}

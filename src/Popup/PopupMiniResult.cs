@@ -32,8 +32,7 @@ namespace Prj.Popup
 
 			bGet = true;
 			SoundMgr.Inst.PlaySFX (SOUND.SFX_CHEER);
-			// Game 5 shows the score divided by 100, but that display is overwritten below with
-			// the raw score.
+			// Game 5 (the race) scores hundredths of a second, so it shows the time in seconds.
 			if (GLOBAL.iSelectMiniType == 5)
 				tScore.text = (GLOBAL.miniScore/100f).ToString ();
 			else
@@ -76,7 +75,6 @@ namespace Prj.Popup
 				GLOBAL.miniFan = GLOBAL.miniScore*50;
 				break;
 			}
-			tScore.text = GLOBAL.miniScore.ToString ();
 			tJewel.text = GLOBAL.miniJewel.ToString ();
 			tFan.text = GLOBAL.miniFan.ToString ();
 

@@ -229,7 +229,7 @@ namespace Prj.Slide {
                 } else {
                    
                     // An affordable locked skin raises the shared upgrade flag for panel 4, which
-                    // drives that panel's badge; the flag is only ever set here, never cleared.
+                    // drives that panel's badge; SkinSld.SetDisplay clears it first.
                     if (AblePay()) {
                         GLOBAL.bUpgrade[4] = true;
                         gBtn[1].SetActive(false);

@@ -1,0 +1,53 @@
+using UnityEngine;
+using BO.Global;
+
+namespace Prj.Slide {
+    /// <summary>
+    /// Panel 4: the skin cards.
+    /// </summary>
+    public class SkinSld : BaseSlide {
+        public SldObjectSkin[] slot;
+
+        #region SLIDE
+
+        public override void OnShowSlide(bool callback, int iType = 0) {
+            base.OnShowSlide(callback, iType);
+            SetDisplay();
+            type = DEFINE.SLIDE.SLIDE_SKIN;
+        }
+
+        public override void EndShowSlide() {
+            base.EndShowSlide();
+        }
+
+        public override void OnHideSlide(bool callback) {
+            base.OnHideSlide(callback);
+        }
+
+        public override void OnHideSlideNow(bool callback) {
+            base.OnHideSlideNow(callback);
+        }
+        #endregion
+
+        #region DATA
+
+        public override void OnReload() {
+            base.OnReload();
+            SetDisplay();
+        }
+
+        /// <summary>
+        /// The upgrade flag is cleared and then each card sets it again, so the badge shows only
+        /// while at least one locked skin is affordable right now.
+        /// </summary>
+        public override void SetDisplay() {
+            GLOBAL.bUpgrade[4] = false;
+            for (int i = 0; i < slot.Length; i++) {
+                slot[i].SetUpgrade();
+            }
+            gUpIcon.SetActive(GLOBAL.bUpgrade[4]);
+            gUpIconSelected.SetActive(GLOBAL.bUpgrade[4]);
+        }
+        #endregion
+    }
+}
