@@ -47,7 +47,7 @@ public static class Program {
             return;
         }
         for (Transform t = go.transform; t != null; t = t.parent) {
-            foreach (Component c in Owners(t.gameObject, method)) {
+            foreach (Component c in t.gameObject.GetComponents<Component>()) {
                 IEnumerable<MethodInfo> ms = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
                     .Where(m => m.Name == method && !m.IsGenericMethodDefinition)
                     .OrderBy(m => m.GetParameters().Length);
@@ -120,18 +120,6 @@ public static class Program {
         foreach (Transform c in Children(t)) {
             Print(c, depth + 1);
         }
-    }
-
-    // The component types that can own a tapped method: those of the engine stand-in and of the game.
-    static readonly Type[] componentTypes = new[] { typeof(GameObject).Assembly, typeof(Prj.Popup.PopupMgr).Assembly }
-        .SelectMany(a => a.GetTypes()).Where(t => typeof(Component).IsAssignableFrom(t)).ToArray();
-
-    // The components of go with a public method of that name. The stand-in lists no components,
-    // so each such type is asked for through GetComponent<T>.
-    static IEnumerable<Component> Owners(GameObject go, string method) {
-        MethodInfo get = typeof(GameObject).GetMethod("GetComponent");
-        return componentTypes.Where(t => t.GetMethods(BindingFlags.Public | BindingFlags.Instance).Any(m => m.Name == method))
-            .Select(t => (Component)get.MakeGenericMethod(t).Invoke(go, null)).Where(c => c != null).Distinct();
     }
 
     // Children and roots from the player's list of live objects, in creation order.

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine: objects, components, transforms and the small engine services the scripts call.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Globalization;
 using System.IO;
 
@@ -114,6 +115,11 @@ namespace UnityEngine {
                 }
             }
             return default(T);
+        }
+
+        // Every component assignable to T, in the order they were added (the player's `tap` uses it).
+        public T[] GetComponents<T>() {
+            return components.OfType<T>().ToArray();
         }
 
         public static GameObject Find(string name) {

@@ -26,12 +26,7 @@ namespace Prj.Game {
 
         // The skin objects of the category GLOBAL.iSkinType.
         private GameObject[] Skins() {
-            switch (GLOBAL.iSkinType) {
-                case DEFINE.SKIN.CLOTH: return gCloth;
-                case DEFINE.SKIN.FACE: return gFace;
-                case DEFINE.SKIN.HAIR: return gHair;
-                default: return new GameObject[0];
-            }
+            return GLOBAL.iSkinType == DEFINE.SKIN.CLOTH ? gCloth : GLOBAL.iSkinType == DEFINE.SKIN.FACE ? gFace : gHair;
         }
 
         /// <summary>
@@ -48,10 +43,7 @@ namespace Prj.Game {
         /// Hides the selected skin of the current category.
         /// </summary>
         public void ClearSkin() {
-            int idx = GLOBAL.iSelectSkin[(int)GLOBAL.iSkinType];
-            if (idx >= 0) {
-                Skins()[idx].SetActive(false);
-            }
+            Skins()[GLOBAL.iSelectSkin[(int)GLOBAL.iSkinType]].SetActive(false);
         }
 
         public void MoveUp() {
