@@ -203,11 +203,12 @@ namespace BO.Manager
 		}
 
 		/// <summary>
-		/// Stores the daily counters and today as the day of the last claim.
+		/// Stores the daily counters, the gems the bonus paid and today as the day of the last claim.
 		/// </summary>
 		public void SaveDaily ()
 		{
 			WriteDaily ();
+			PlayerPrefs.SetInt ("iJewel", GLOBAL.iJewel);
 			PlayerPrefs.SetString ("DailyDay", Today ());
 			PlayerPrefs.Save ();
 		}

@@ -15,26 +15,9 @@ namespace Prj.Slide {
             SetDisplay();
             type = DEFINE.SLIDE.SLIDE_SKIN;
         }
-
-        public override void EndShowSlide() {
-            base.EndShowSlide();
-        }
-
-        public override void OnHideSlide(bool callback) {
-            base.OnHideSlide(callback);
-        }
-
-        public override void OnHideSlideNow(bool callback) {
-            base.OnHideSlideNow(callback);
-        }
         #endregion
 
         #region DATA
-
-        public override void OnReload() {
-            base.OnReload();
-            SetDisplay();
-        }
 
         /// <summary>
         /// The upgrade flag is cleared and then each card sets it again, so the badge shows only
