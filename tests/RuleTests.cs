@@ -153,7 +153,7 @@ public class RuleTests {
         Game.Boot(("WaitTime", DateTime.Now.Ticks.ToString()));
         Assert.Null(Game.OpenPopup());
         // No workout stat: energy earns nothing, the job's money alone opens it.
-        Game.Boot(("WaitTime", DateTime.Now.AddSeconds(-100).Ticks.ToString()));
+        Game.Boot(("WaitTime", DateTime.Now.AddSeconds(-100.5).Ticks.ToString()));
         Assert.Equal("PopupLogin", Game.OpenPopup());
         Assert.Equal("0 1000", GLOBAL.biRewardEnergy + " " + GLOBAL.biRewardMoney);
     }
