@@ -1,6 +1,7 @@
 // Test helpers: a clean boot of the real scenes from a given save, and the player's typed lines.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using BO.Global;
 using UnityEngine;
 using UnityEngine.UI;
@@ -32,6 +33,19 @@ public static class Game {
         foreach (string line in lines) {
             Program.Command(line);
         }
+    }
+
+    // Typed lines as Do runs them, returning what they printed.
+    public static string Printed(params string[] lines) {
+        TextWriter stdout = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try {
+            Do(lines);
+        } finally {
+            Console.SetOut(stdout);
+        }
+        return output.ToString();
     }
 
     public static bool Active(string name) {

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using BO.Global;
 using BO.Manager;
 using BO.util;
@@ -171,12 +170,7 @@ public class JobTests1 {
         Assert.Equal(0, PlayerPrefs.GetInt("bBGM", 1));
         Game.Do("tap PopupConfig TouchBgm");
         Assert.True(GLOBAL.bBGM && SoundMgr.Inst.bgm.isPlaying);
-        TextWriter console = Console.Out;
-        StringWriter output = new StringWriter();
-        Console.SetOut(output);
-        Game.Do("tap PopupConfig TouchRate");
-        Console.SetOut(console);
-        Assert.Contains("[url] market://", output.ToString());
+        Assert.Contains("[url] market://", Game.Printed("tap PopupConfig TouchRate"));
     }
 
     [Fact]

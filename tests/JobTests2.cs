@@ -1,6 +1,5 @@
 // Jobs 12-22: mini-games, training focus, rating, quit, sale, photo, pvp and saved progress.
 using System;
-using System.IO;
 using BO.Global;
 using UnityEngine;
 using Xunit;
@@ -108,29 +107,20 @@ public class JobTests2 {
 
     [Fact]
     public void Job17_Rating() {
-        StringWriter log = new StringWriter();
-        TextWriter stdout = Console.Out;
-        Console.SetOut(log);
-        try {
-            Game.Boot();
-            Game.Do("tap PopupMgr ShowPopup POPUP_RATING", "tap PopupRating TouchStar 4");
-            for (int i = 0; i < 5; i++) {
-                Assert.Equal(i < 4, Game.Active("Star" + i));
-            }
-            Game.Do("tap PopupRating TouchRating");
-            Assert.True(GLOBAL.bRating2);
-            Assert.Equal(1, PlayerPrefs.GetInt("bRating2"));
-            Assert.Contains("[url] market://", log.ToString());
-            Assert.Null(Game.OpenPopup());
-            Game.Boot();
-            log.GetStringBuilder().Clear();
-            Game.Do("tap PopupMgr ShowPopup POPUP_RATING", "tap PopupRating TouchStar 2", "tap PopupRating TouchRating");
-            Assert.False(GLOBAL.bRating2);
-            Assert.DoesNotContain("[url]", log.ToString());
-            Assert.Null(Game.OpenPopup());
-        } finally {
-            Console.SetOut(stdout);
+        Game.Boot();
+        Game.Do("tap PopupMgr ShowPopup POPUP_RATING", "tap PopupRating TouchStar 4");
+        for (int i = 0; i < 5; i++) {
+            Assert.Equal(i < 4, Game.Active("Star" + i));
         }
+        Assert.Contains("[url] market://", Game.Printed("tap PopupRating TouchRating"));
+        Assert.True(GLOBAL.bRating2);
+        Assert.Equal(1, PlayerPrefs.GetInt("bRating2"));
+        Assert.Null(Game.OpenPopup());
+        Game.Boot();
+        Game.Do("tap PopupMgr ShowPopup POPUP_RATING", "tap PopupRating TouchStar 2");
+        Assert.DoesNotContain("[url]", Game.Printed("tap PopupRating TouchRating"));
+        Assert.False(GLOBAL.bRating2);
+        Assert.Null(Game.OpenPopup());
     }
 
     [Fact]
