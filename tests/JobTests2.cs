@@ -1,5 +1,4 @@
 // Jobs 12-22: mini-games, training focus, rating, quit, sale, photo, pvp and saved progress.
-using System;
 using BO.Global;
 using UnityEngine;
 using Xunit;
