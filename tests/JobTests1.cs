@@ -73,6 +73,7 @@ public class JobTests1 {
         Assert.Equal("42", GLOBAL.biMoneyPerSec.ToString()); // 40 * 105 / 100
         Game.Do("tap PopupRating TouchClose", "tap Skin1_0Worn TouchClear");
         Assert.True(Game.Active("Skin1_0Wear"));
+        Assert.Equal("40", GLOBAL.biMoneyPerSec.ToString());
         Assert.False(Game.Active("Skin1_0Worn") || Game.Active("Cloth0"));
         Game.Do("tap Skin1_0Wear TouchUpgrade");
         Assert.True(Game.Active("Skin1_0Worn") && Game.Active("Cloth0"));

@@ -184,7 +184,7 @@ public class JobTests2 {
         Game.Boot();
         GLOBAL.fMoney = 12345;
         GLOBAL.fEnergy = 678;
-        GLOBAL.iJewel = 42;
+        GLOBAL.iJewel = 142;
         GLOBAL.iFan = 99;
         GLOBAL.WorkoutStat[2].iLevel = 7;
         GLOBAL.WorkoutStat[2].fLevelUpCost = 3000;
@@ -205,7 +205,7 @@ public class JobTests2 {
         // The restart's first second pays 10 money + the worn skin's 20 %.
         Assert.Equal("12357", GLOBAL.fMoney.ToString());
         Assert.Equal("678", GLOBAL.fEnergy.ToString());
-        Assert.Equal((42, 99), (GLOBAL.iJewel, GLOBAL.iFan));
+        Assert.Equal((142, 99), (GLOBAL.iJewel, GLOBAL.iFan));
         Assert.Equal(7, GLOBAL.WorkoutStat[2].iLevel);
         Assert.Equal("3000", GLOBAL.WorkoutStat[2].fLevelUpCost.ToString());
         Assert.True(GLOBAL.bClothSkinUnlock[2]);
@@ -216,5 +216,12 @@ public class JobTests2 {
         Assert.Equal((6, 77), (GLOBAL.miniPlaycnt[4], GLOBAL.miniBestScore[4]));
         Assert.Equal(DEFINE.MUSCLE_UPGRADE_TYPE.BALANCE, GLOBAL.muscleUpgradeType);
         Assert.Equal(DEFINE.MUSCLE_UP.LEG_R, GLOBAL.muscleUp[0]);
+        // A gem skin bought and a skin taken off are saved without the quit popup.
+        Game.Do("tap SlideMgr TouchSkin", "tap Skin2_3Buy TouchUpgrade", "tap PopupRating TouchClose",
+            "tap Skin1_2Worn TouchClear");
+        Player.Reset();
+        Scenes.Boot();
+        Player.Run(1f);
+        Assert.Equal((42, -1), (GLOBAL.iJewel, GLOBAL.iSelectSkin[1]));
     }
 }

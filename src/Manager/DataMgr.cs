@@ -132,9 +132,14 @@ namespace BO.Manager
 			PlayerPrefs.Save ();
 		}
 
+		/// <summary>
+		/// Stores the skins, and the gems and money a skin purchase paid.
+		/// </summary>
 		public void SaveSkins ()
 		{
 			WriteSkins ();
+			SetBig ("fMoney", GLOBAL.fMoney);
+			PlayerPrefs.SetInt ("iJewel", GLOBAL.iJewel);
 			PlayerPrefs.Save ();
 		}
 

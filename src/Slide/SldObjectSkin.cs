@@ -26,6 +26,7 @@ namespace Prj.Slide {
         /// Sets the selection to this skin only so ClearSkin can see which one to remove, then
         /// resets the category to -1 (nothing equipped) and swaps the equipped button for the equip
         /// button.
+        /// Then saves the skins and works out the income again without this skin's buff.
         /// </summary>
         public void TouchClear() {
             GLOBAL.iSkinType = (DEFINE.SKIN)iType;
@@ -34,6 +35,9 @@ namespace Prj.Slide {
             GLOBAL.iSelectSkin[iType] = -1;
             gBtn[1].SetActive(false);
             gBtn[2].SetActive(true);
+            DataMgr.Inst.SaveSkins();
+            GameMgr.Inst.StartGetMoney();
+            GameMgr.Inst.StartGetEnergy();
         }
 
         /// <summary>
