@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using Prj.Slide;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -44,6 +45,12 @@ public static class Program {
         GameObject go = GameObject.Find(name);
         if (go == null) {
             Console.WriteLine("tap: no active object " + name);
+            return;
+        }
+        // A workout's greyed-out and max marks stand in place of its level-up button and have no handler.
+        SldObjectWorkout row = go.transform.parent?.GetComponent<SldObjectWorkout>();
+        if (row != null && (go == row.gDisBtn || go == row.gMaxBtn)) {
+            Console.WriteLine("tap: " + name + " is a mark that takes no tap");
             return;
         }
         for (Transform t = go.transform; t != null; t = t.parent) {

@@ -36,7 +36,7 @@ public class JobTests1 {
         Game.Do("tap SlideMgr TouchWorkout");
         Assert.True(Game.Active("Slide1") && Game.Active("Tab1Selected"));
         Assert.False(Game.Active("Slide0") || Game.Active("Tab0Selected"));
-        Game.Do("tap SlideMgr TouchClose");
+        Game.Do("tap CloseBtn TouchClose");
         Assert.False(Game.Active("Slide1") || Game.Active("CloseBtn") || GLOBAL.bSlideShow);
         foreach (string n in new[] { "Character", "Bg", "UI" }) {
             Assert.Equal(0f, GameObject.Find(n).transform.localPosition.y);
@@ -57,6 +57,8 @@ public class JobTests1 {
         Game.Do("tap Slide1 TouchLevelUp");
         Assert.False(Game.Active("Slide1BadgeSelected") || Game.Active("Workout0Up"));
         Assert.True(Game.Active("Workout0Dis"));
+        Game.Do("tap Workout0Dis TouchUpgrade");
+        Assert.Equal("115", GLOBAL.WorkoutStat[0].fLevelUpCost.ToString());
     }
 
     [Fact]
