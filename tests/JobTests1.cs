@@ -116,6 +116,8 @@ public class JobTests1 {
         Assert.InRange(long.Parse(GLOBAL.biRewardMoney.ToString()), 980, 1020); // 10 a second
         Assert.Equal(GLOBAL.biRewardMoney / 2, GLOBAL.biRewardEnergy);
         T_BigInteger money = GLOBAL.fMoney, energy = GLOBAL.fEnergy;
+        // Two taps on close before the popup has left pay once.
+        GameObject.Find("PopupLogin").GetComponent<PopupLogin>().TouchClose();
         Game.Do("tap PopupLogin TouchClose");
         Assert.Null(Game.OpenPopup());
         Assert.Equal(money + GLOBAL.biRewardMoney, GLOBAL.fMoney);

@@ -82,6 +82,15 @@ public class JobTests2 {
         Assert.Equal(35, PlayerPrefs.GetInt("iFan"));
         Assert.Equal(1, PlayerPrefs.GetInt("miniPlaycnt0"));
         Assert.Equal(3, PlayerPrefs.GetInt("miniBestScore0"));
+
+        // A race slower than 15 s pays nothing rather than taking gems and fans away.
+        Game.Do("tap PopupMgr ShowPopup POPUP_MINIGAME", "tap PopupMinigame TouchStartGame 5", "tap PopupMiniTuto TouchClose", "wait 6");
+        for (int s = 0; s < DEFINE.MINI_RACE_STEP; s++) {
+            Game.Do("tap Mini05 TouchPlay");
+        }
+        Assert.Equal("16 0 0", Game.Text("Score") + " " + Game.Text("Jewel") + " " + Game.Text("Fan"));
+        Game.Do("tap PopupMiniResult TouchReward");
+        Assert.Equal((16, 35), (GLOBAL.iJewel, GLOBAL.iFan));
     }
 
     [Fact]
@@ -94,6 +103,8 @@ public class JobTests2 {
         Assert.Equal("PopupSkin", Game.OpenPopup());
         Game.Do("tap PopupSkin TouchClose");
         Assert.Null(Game.OpenPopup());
+        Game.Do("tap PopupMgr ShowPopup POPUP_MUSCLETYPE", "tap PopupMuscleType TouchBalance", "tap PopupSkin TouchClose");
+        Assert.Equal(new[] { DEFINE.MUSCLE_UP.ARM_L, DEFINE.MUSCLE_UP.ARM_R, DEFINE.MUSCLE_UP.LEG_L, DEFINE.MUSCLE_UP.LEG_R }, GLOBAL.muscleUp);
         Game.Do("tap PopupMgr ShowPopup POPUP_MUSCLETYPE", "tap PopupMuscleType TouchCustom");
         Assert.Equal("PopupSelectMuscle", Game.OpenPopup());
         Game.Do("tap PopupSelectMuscle TouchPart 4", "tap PopupSelectMuscle TouchPart 5", "tap PopupSelectMuscle TouchPart 6",

@@ -74,11 +74,13 @@ namespace Prj.Popup
 		}
 
 		/// <summary>
-		/// Unlike the other close handlers, this one does not check bTouch, so the single payout is
-		/// not gated by it.
+		/// Like the other close handlers, this one checks bTouch, so a second tap before the popup
+		/// has left pays nothing more.
 		/// </summary>
 		public void TouchClose(){
 			Debug.Log ("TouchClose");
+			if (!GLOBAL.bTouch)
+				return;
 			GLOBAL.bTouch = false;
 			tEnergy.text = Utils.formatNumberBI (GLOBAL.biRewardEnergy);
 			tMoney.text = Utils.formatNumberBI (GLOBAL.biRewardMoney);

@@ -62,9 +62,9 @@ namespace Prj.Popup
 				break;
 			case 5:
 				// Lower is better here: a score of 700 gives (15-7)*5 = 40 gems and 240 fans, and
-				// a score above 1500 gives a negative payout.
-				GLOBAL.miniJewel = (15-GLOBAL.miniScore/100)*5;
-				GLOBAL.miniFan = (15-GLOBAL.miniScore/100)*30;
+				// a score of 1500 or more gives nothing.
+				GLOBAL.miniJewel = System.Math.Max (0, 15-GLOBAL.miniScore/100)*5;
+				GLOBAL.miniFan = System.Math.Max (0, 15-GLOBAL.miniScore/100)*30;
 				break;
 			case 6:
 				GLOBAL.miniJewel = GLOBAL.miniScore*3;

@@ -87,8 +87,8 @@ namespace Prj.Popup
 			Debug.Log("TouchBalance");
 			if (!GLOBAL.bTouch) return;
 			GLOBAL.bTouch = false;
-			// Balance sends the same part list as TouchUp. Only the upgrade type differs.
-			DEFINE.MUSCLE_UP[] _m = new DEFINE.MUSCLE_UP[] {DEFINE.MUSCLE_UP.UPPER, DEFINE.MUSCLE_UP.ARM_L, DEFINE.MUSCLE_UP.ARM_R,DEFINE.MUSCLE_UP.ABS};
+			// Balance trains both arms and both legs, two upper-body and two lower-body parts.
+			DEFINE.MUSCLE_UP[] _m = new DEFINE.MUSCLE_UP[] {DEFINE.MUSCLE_UP.ARM_L, DEFINE.MUSCLE_UP.ARM_R, DEFINE.MUSCLE_UP.LEG_L,DEFINE.MUSCLE_UP.LEG_R};
 			LevelMgr.Inst.SetMuscleType (DEFINE.MUSCLE_UPGRADE_TYPE.BALANCE, _m);
 			PopupMgr.Inst.ShowPopup (DEFINE.POPUP.POPUP_SKIN);
 			SoundMgr.Inst.PlaySFX(SOUND.BTN);
