@@ -40,7 +40,7 @@ namespace Prj.Slide {
             }
             if (GLOBAL.WorkoutStat[(int)workoutType].iLevel == 1) {
                 GLOBAL.WorkoutStat[(int)workoutType].fLevelUpCost = DEFINE.iWorkoutInitCostVar[(int)workoutType];
-                GLOBAL.WorkoutStat[(int)workoutType].fCurStat = (T_BigInteger)0;
+                GLOBAL.WorkoutStat[(int)workoutType].fCurStat = 0;
                 GLOBAL.WorkoutStat[(int)workoutType].fPlusStat = DEFINE.iWorkoutInitVar[(int)workoutType];
             } else if (GLOBAL.WorkoutStat[(int)workoutType].iLevel <= DEFINE.MAX_LEVEL) {
                 // Cost grows by a percentage per level using integer division. Example: cost 200
