@@ -155,9 +155,9 @@ namespace Prj.Slide {
                     }
                 }
             }
-            // Slide 4 is refreshed so its upgrade badge reflects the new money and gem totals
+            // The skin panel is refreshed so its upgrade badge reflects the new money and gem totals
             // after a purchase.
-            SlideMgr.Inst.SlideList[4].GetComponent<BaseSlide>().SetDisplay();
+            SlideMgr.Inst.SlideList[(int)DEFINE.SLIDE.SLIDE_SKIN].SetDisplay();
             // Income rates are restarted because equipping or buying changes the skin buff
             // percentage.
             GameMgr.Inst.StartGetMoney();		// 초당 획득 금액 계산
