@@ -24,12 +24,12 @@ namespace Prj.Slide {
         /// while at least one locked skin is affordable right now.
         /// </summary>
         public override void SetDisplay() {
-            GLOBAL.bUpgrade[4] = false;
+            GLOBAL.bUpgrade[(int)DEFINE.SLIDE.SLIDE_SKIN] = false;
             for (int i = 0; i < slot.Length; i++) {
                 slot[i].SetUpgrade();
             }
-            gUpIcon.SetActive(GLOBAL.bUpgrade[4]);
-            gUpIconSelected.SetActive(GLOBAL.bUpgrade[4]);
+            gUpIcon.SetActive(GLOBAL.bUpgrade[(int)DEFINE.SLIDE.SLIDE_SKIN]);
+            gUpIconSelected.SetActive(GLOBAL.bUpgrade[(int)DEFINE.SLIDE.SLIDE_SKIN]);
         }
         #endregion
     }

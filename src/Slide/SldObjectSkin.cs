@@ -235,7 +235,7 @@ namespace Prj.Slide {
                     // An affordable locked skin raises the shared upgrade flag for panel 4, which
                     // drives that panel's badge; SkinSld.SetDisplay clears it first.
                     if (AblePay()) {
-                        GLOBAL.bUpgrade[4] = true;
+                        GLOBAL.bUpgrade[(int)DEFINE.SLIDE.SLIDE_SKIN] = true;
                         gBtn[1].SetActive(false);
                         gBtn[2].SetActive(false);
                     } else {
@@ -261,7 +261,7 @@ namespace Prj.Slide {
                 } else {
                     
                     if (AblePay()) {
-                        GLOBAL.bUpgrade[4] = true;
+                        GLOBAL.bUpgrade[(int)DEFINE.SLIDE.SLIDE_SKIN] = true;
                         gBtn[1].SetActive(false);
                         gBtn[2].SetActive(false);
                     } else {
@@ -286,7 +286,7 @@ namespace Prj.Slide {
                 } else {
                    
                     if (AblePay()) {
-                        GLOBAL.bUpgrade[4] = true;
+                        GLOBAL.bUpgrade[(int)DEFINE.SLIDE.SLIDE_SKIN] = true;
                         gBtn[1].SetActive(false);
                         gBtn[2].SetActive(false);
                     } else {

@@ -78,7 +78,7 @@ namespace Prj.Slide {
                 gDisBtn.SetActive(false);
                 // Marks that the workout panel has an affordable upgrade; WorkoutSld clears this
                 // flag before polling every row.
-                GLOBAL.bUpgrade[1] = true;
+                GLOBAL.bUpgrade[(int)DEFINE.SLIDE.SLIDE_WORKOUT] = true;
             } else {
                 GLOBAL.WorkoutStat[(int)workoutType].bLevelUp = false;
                 gBtnAble.SetActive(false);

@@ -47,11 +47,11 @@ namespace Prj.Slide {
         /// </summary>
         public override void SetDisplay() {
             Debug.Log("WorkoutSld SetDisplay 0");
-            GLOBAL.bUpgrade[1] = false;
+            GLOBAL.bUpgrade[(int)DEFINE.SLIDE.SLIDE_WORKOUT] = false;
             for (int i = 0; i < slot.Length; i++) {
                 slot[i].SetUpgrade();
             }
-            if (GLOBAL.bUpgrade[1]) {
+            if (GLOBAL.bUpgrade[(int)DEFINE.SLIDE.SLIDE_WORKOUT]) {
                 Debug.Log("WorkoutSld bUpgrade 0");
                 gUpIcon.SetActive(true);
                 gUpIconSelected.SetActive(true);
