@@ -46,7 +46,7 @@ namespace Prj.Slide {
         /// per-second income are recalculated because skins carry a buff.
         /// </summary>
         public override void TouchUpgrade() {
-            if (iType == 1) {
+            if (iType == (int)DEFINE.SKIN.CLOTH) {
                 if (GLOBAL.bClothSkinUnlock[iIdx]) {
                     SoundMgr.Inst.PlaySFX(SOUND.CHANGE_SKIN);
                     GLOBAL.iSkinType = (DEFINE.SKIN)iType;
@@ -89,7 +89,7 @@ namespace Prj.Slide {
                     }
                 }
             }
-            else if (iType == 2) {
+            else if (iType == (int)DEFINE.SKIN.FACE) {
                 if (GLOBAL.bFaceSkinUnlock[iIdx]) {
                     SoundMgr.Inst.PlaySFX(SOUND.CHANGE_SKIN);
                     GLOBAL.iSkinType = (DEFINE.SKIN)iType;
@@ -122,7 +122,7 @@ namespace Prj.Slide {
                     }
                 }
             }
-            else if(iType == 3) {
+            else if(iType == (int)DEFINE.SKIN.HAIR) {
                 if (GLOBAL.bHairSkinUnlock[iIdx]) {
                     SoundMgr.Inst.PlaySFX(SOUND.CHANGE_SKIN);
                     GLOBAL.iSkinType = (DEFINE.SKIN)iType;
@@ -218,7 +218,7 @@ namespace Prj.Slide {
                 gIcon[0].SetActive(false);
                 gIcon[2].SetActive(false);
             }
-            if (iType == 1) {
+            if (iType == (int)DEFINE.SKIN.CLOTH) {
                 tEnergy.text = "+ " + DEFINE.iSkinBuffVar[iType, iIdx].ToString() + " %";
                 tPrice[0].text = Utils.formatNumber2(DEFINE.iSkinVal[iType, iIdx]);
                 tPrice[1].text = Utils.formatNumber2(DEFINE.iSkinVal[iType, iIdx]);
@@ -246,7 +246,7 @@ namespace Prj.Slide {
                     }
                     
                 }
-            } else if (iType == 2) {
+            } else if (iType == (int)DEFINE.SKIN.FACE) {
                 tEnergy.text = "+ " + DEFINE.iSkinBuffVar[iType, iIdx].ToString() + " %";
                 tPrice[0].text = Utils.formatNumber2(DEFINE.iSkinVal[iType, iIdx]);
                 tPrice[1].text = Utils.formatNumber2(DEFINE.iSkinVal[iType, iIdx]);
@@ -271,7 +271,7 @@ namespace Prj.Slide {
                     }
                     
                 }
-            } else if(iType == 3) {
+            } else if(iType == (int)DEFINE.SKIN.HAIR) {
                 tEnergy.text = "+ " + DEFINE.iSkinBuffVar[iType, iIdx].ToString() + " %";
                 tPrice[0].text = Utils.formatNumber2(DEFINE.iSkinVal[iType, iIdx]);
                 tPrice[1].text = Utils.formatNumber2(DEFINE.iSkinVal[iType, iIdx]);
