@@ -80,7 +80,7 @@ namespace Prj.Slide {
                 // The panel is snapped to its start position before tweening, so it always slides
                 // from the same point even if a hide tween stopped early.
                 rect.localPosition = DEFINE.SLIDE_STARTPOS;
-                rect.DOLocalMoveY(-50f, DEFINE.SLIDE_IN_TIME);
+                rect.DOLocalMoveY(DEFINE.SLIDE_ANI_ENDPOS.y, DEFINE.SLIDE_IN_TIME);
                 camera.transform.DOLocalMove(new Vector3(0, -3f, -200f), DEFINE.SLIDE_IN_TIME);
                 gCloseBtn.SetActive(true);
             } else {
@@ -102,7 +102,7 @@ namespace Prj.Slide {
             Prj.UI.UiMgr.Inst.MoveDown();
             // curIdx and bSlideShow are reset only when the tween completes, so the closing panel
             // remains addressable while it animates.
-            rect.DOLocalMoveY(-480f, DEFINE.SLIDE_IN_TIME).OnComplete(HideSlideEnd);
+            rect.DOLocalMoveY(DEFINE.SLIDE_STARTPOS.y, DEFINE.SLIDE_IN_TIME).OnComplete(HideSlideEnd);
             camera.transform.DOLocalMove(new Vector3(0, 0f, -100), DEFINE.SLIDE_IN_TIME);
             gCloseBtn.SetActive(false);
             HideUpAni();
