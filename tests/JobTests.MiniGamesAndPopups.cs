@@ -1,9 +1,9 @@
-// Jobs 12-22: mini-games, training focus, rating, quit, sale, photo, pvp and saved progress.
+// Mini-games, training focus, rating, quit, sale, photo, pvp and saved progress.
 using BO.Global;
 using UnityEngine;
 using Xunit;
 
-public class JobTests2 {
+public partial class JobTests {
     static readonly string[] minis = { "Mini00", "Mini01", "Mini02", "Game00", "Mini04", "Mini05", "Jump_Rope", "Mini07" };
 
     // Closes the how-to popup of game i, which starts the round, then taps n times.
@@ -15,7 +15,7 @@ public class JobTests2 {
     }
 
     [Fact]
-    public void Job12_MiniGamePicker() {
+    public void MiniGamePicker() {
         Game.Boot();
         Game.Do("tap PopupMgr ShowPopup POPUP_MINIGAME", "tap PopupMinigame TouchStartGame 2");
         Assert.Equal("MINI3", Player.curScene);
@@ -24,7 +24,7 @@ public class JobTests2 {
     }
 
     [Fact]
-    public void Job13_MiniGameChoice() {
+    public void MiniGameChoice() {
         Game.Boot(("bJobUnlock0", 1), ("bJobUnlock3", 1));
         Game.Do("tap PopupMgr ShowPopup POPUP_MINIGAME_SELECT");
         for (int i = 0; i < 8; i++) {
@@ -42,7 +42,7 @@ public class JobTests2 {
     }
 
     [Fact]
-    public void Job14_MiniGamePlay() {
+    public void MiniGamePlay() {
         for (int i = 0; i < 8; i++) {
             Game.Boot();
             Game.Do("tap PopupMgr ShowPopup POPUP_MINIGAME", "tap PopupMinigame TouchStartGame " + i);
@@ -63,7 +63,7 @@ public class JobTests2 {
     }
 
     [Fact]
-    public void Job15_MiniGameResult() {
+    public void MiniGameResult() {
         Game.Boot(("iJewel", 10), ("iFan", 5), ("miniBestScore0", 2));
         Game.Do("tap PopupMgr ShowPopup POPUP_MINIGAME", "tap PopupMinigame TouchStartGame 0");
         Play(0, 3);
@@ -94,7 +94,7 @@ public class JobTests2 {
     }
 
     [Fact]
-    public void Job16_TrainingFocus() {
+    public void TrainingFocus() {
         Game.Boot(("muscleUpgradeType", 3));
         Game.Do("tap PopupMgr ShowPopup POPUP_MUSCLETYPE", "tap PopupMuscleType TouchUp");
         Assert.Equal(DEFINE.MUSCLE_UPGRADE_TYPE.UPPER, GLOBAL.muscleUpgradeType);
@@ -116,7 +116,7 @@ public class JobTests2 {
     }
 
     [Fact]
-    public void Job17_Rating() {
+    public void Rating() {
         Game.Boot();
         Game.Do("tap PopupMgr ShowPopup POPUP_RATING", "tap PopupRating TouchStar 4");
         for (int i = 0; i < 5; i++) {
@@ -134,7 +134,7 @@ public class JobTests2 {
     }
 
     [Fact]
-    public void Job18_Quit() {
+    public void Quit() {
         Game.Boot();
         Assert.False(PlayerPrefs.HasKey("WorkoutStat0_iLevel"));
         Game.Do("tap PopupMgr ShowPopup POPUP_QUIT");
@@ -148,7 +148,7 @@ public class JobTests2 {
     }
 
     [Fact]
-    public void Job19_Sale() {
+    public void Sale() {
         Game.Boot();
         Game.Do("tap PopupMgr ShowPopup POPUP_SALE", "tap PopupSale TouchClose");
         Assert.Null(Game.OpenPopup());
@@ -160,7 +160,7 @@ public class JobTests2 {
     }
 
     [Fact]
-    public void Job20_Photo() {
+    public void Photo() {
         Game.Boot();
         Game.Do("tap PopupMgr ShowPopup POPUP_PHOTO", "tap PopupPhoto TouchReset");
         Assert.Equal("PopupPhoto", Game.OpenPopup());
@@ -171,7 +171,7 @@ public class JobTests2 {
     }
 
     [Fact]
-    public void Job21_Pvp() {
+    public void Pvp() {
         Game.Boot();
         Game.Do("tap PopupMgr ShowPopup POPUP_PVPTUTO");
         Assert.True(Game.Active("Page0") && Game.Active("BtnNext"));
@@ -191,7 +191,7 @@ public class JobTests2 {
     }
 
     [Fact]
-    public void Job22_SavedProgress() {
+    public void SavedProgress() {
         Game.Boot();
         GLOBAL.fMoney = 12345;
         GLOBAL.fEnergy = 678;

@@ -6,10 +6,11 @@ using Prj.Popup;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1-11. Income comes at each whole second, i.e. at the end of every second tap after a boot.
-public class JobTests1 {
+// The game screen: popup queue, panels, workouts, skins, tutorial, income, rewards, settings, job unlock.
+// Income comes at each whole second, i.e. at the end of every second tap after a boot.
+public partial class JobTests {
     [Fact]
-    public void Job01_PopupQueue() {
+    public void PopupQueue() {
         Game.Boot();
         Game.Do("tap PopupMgr ShowPopup POPUP_CONFIG", "tap PopupMgr ShowPopup POPUP_SALE",
             "tap PopupMgr ShowPopup POPUP_PHOTO");
@@ -26,7 +27,7 @@ public class JobTests1 {
     }
 
     [Fact]
-    public void Job02_PanelsSlideInSwapAndOut() {
+    public void PanelsSlideInSwapAndOut() {
         Game.Boot();
         Game.Do("tap SlideMgr TouchMuscle");
         Assert.True(Game.Active("Slide0") && Game.Active("CloseBtn") && GLOBAL.bSlideShow);
@@ -46,7 +47,7 @@ public class JobTests1 {
     }
 
     [Fact]
-    public void Job03_WorkoutLevelUp() {
+    public void WorkoutLevelUp() {
         Game.Boot(("fEnergy", "150"));
         Assert.True(Game.Active("Slide1Badge"));
         Game.Do("tap SlideMgr TouchWorkout", "tap Slide1 TouchLevelUp", "tap Workout0Up TouchUpgrade");
@@ -62,7 +63,7 @@ public class JobTests1 {
     }
 
     [Fact]
-    public void Job04_SkinBuyWearTakeOff() {
+    public void SkinBuyWearTakeOff() {
         Game.Boot(("fMoney", "1500"), ("MyJob", 2));
         Game.Do("tap SlideMgr TouchSkin", "wait 0.5");
         Assert.True(Game.Active("Skin1_0Buy") && Game.Active("Slide4BadgeSelected"));
@@ -82,7 +83,7 @@ public class JobTests1 {
     }
 
     [Fact]
-    public void Job05_TutorialMuscleTabAdvancesStep2() {
+    public void TutorialMuscleTabAdvancesStep2() {
         Game.Boot(("bTutoCompleted", 0), ("tutoIdx", 2), ("tutoIdx1", 1), ("tutoIdx2", 0),
             ("bTutoProcess0", 1), ("bTutoProcess1", 1));
         // At start an affordable workout makes WorkoutSld place the step's prompt.
@@ -96,7 +97,7 @@ public class JobTests1 {
     }
 
     [Fact]
-    public void Job06_IncomeEachSecondWithWornSkinBuff() {
+    public void IncomeEachSecondWithWornSkinBuff() {
         Game.Boot(("WorkoutStat0_iLevel", 2), ("WorkoutStat0_fCurStat", "5"), ("iSelectSkin1", 2),
             ("bClothSkinUnlock2", 1));
         T_BigInteger money = GLOBAL.fMoney, energy = GLOBAL.fEnergy;
@@ -109,7 +110,7 @@ public class JobTests1 {
     }
 
     [Fact]
-    public void Job07_LoginRewardTakeOrDouble() {
+    public void LoginRewardTakeOrDouble() {
         string ago = DateTime.Now.AddSeconds(-100).Ticks.ToString();
         Game.Boot(("WaitTime", ago), ("WorkoutStat0_iLevel", 2), ("WorkoutStat0_fCurStat", "5"));
         Assert.Equal("PopupLogin", Game.OpenPopup());
@@ -134,7 +135,7 @@ public class JobTests1 {
     }
 
     [Fact]
-    public void Job08_DailyBonusOncePerDay() {
+    public void DailyBonusOncePerDay() {
         Game.Boot(("DailyDay", ""));
         Assert.Equal("PopupDailybonus", Game.OpenPopup());
         Game.Do("tap PopupDailybonus TouchClose");
@@ -151,7 +152,7 @@ public class JobTests1 {
     }
 
     [Fact]
-    public void Job09_EventDailyBonus() {
+    public void EventDailyBonus() {
         Game.Boot(("iEvtRewardDay", 3));
         Game.Do("tap PopupMgr ShowPopup POPUP_DAILYEVTBONUS", "tap PopupDailyEvtbonus TouchClose");
         Assert.Equal(40, GLOBAL.iJewel);
@@ -164,7 +165,7 @@ public class JobTests1 {
     }
 
     [Fact]
-    public void Job10_SettingsSoundSwitchesAndRate() {
+    public void SettingsSoundSwitchesAndRate() {
         Game.Boot();
         Game.Do("tap PopupMgr ShowPopup POPUP_CONFIG", "tap PopupConfig TouchSfx");
         Assert.False(GLOBAL.bSFX);
@@ -179,7 +180,7 @@ public class JobTests1 {
     }
 
     [Fact]
-    public void Job11_JobUnlockNotice() {
+    public void JobUnlockNotice() {
         Game.Boot(("MyJob", 2));
         Game.Do("tap PopupMgr ShowPopup POPUP_JOBUNLOCK");
         Assert.Equal("Boxer", Game.Text("JobName"));
